@@ -64,7 +64,7 @@ namespace lorrevia.com.Bridge.Json
 		public static bool CheckTimeNumber(long inTimeNumber)
 		{
 			DateTime dateTime;
-			return DateTime.TryParseExact(inTimeNumber.ToString("D14", CultureInfo.InvariantCulture), TimeNumberFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime);
+			return DateTime.TryParseExact(inTimeNumber.ToString(CultureInfo.InvariantCulture), TimeNumberFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime);
 		}
 
 		/// <summary>
@@ -78,7 +78,7 @@ namespace lorrevia.com.Bridge.Json
 			{
 				return null;
 			}
-			return new UTCDateTime(DateTime.ParseExact(((long)inTimeNumber).ToString("D14", CultureInfo.InvariantCulture), TimeNumberFormat, CultureInfo.InvariantCulture, DateTimeStyles.None));
+			return new UTCDateTime(DateTime.ParseExact(((long)inTimeNumber).ToString(CultureInfo.InvariantCulture), TimeNumberFormat, CultureInfo.InvariantCulture, DateTimeStyles.None));
 		}
 
 		/// <summary>
