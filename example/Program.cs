@@ -5,12 +5,11 @@ using System.Runtime.Serialization;
 using lorrevia.com.Bridge.Json;
 using lorrevia.com.DTS.Json;
 
-// JsonDataset_Updateの第2引数はデータセットのStorageType番号(省略時は標準データセット)
-StorageTypeCode? storageType = args.Length > 1 ? (StorageTypeCode)int.Parse(args[1]) : null;
 Func<string, JsonBase> getObject = (args.Length > 0 ? args[0] : null) switch
 {
     "JsonDataset_Insert" => JsonDataset_Insert.GetObject,
-    "JsonDataset_Update" => inJsonString => JsonDataset_Update.GetObject(storageType, inJsonString),
+    // 第2引数はデータセットのStorageType番号(省略時は標準データセット)
+    "JsonDataset_Update" => inJsonString => JsonDataset_Update.GetObject(args.Length > 1 ? (StorageTypeCode)int.Parse(args[1]) : null, inJsonString),
     "JsonUpload_Start" => JsonUpload_Start.GetObject,
     "JsonUpload_Restart" => JsonUpload_Restart.GetObject,
     "JsonUpload_HeartBeat" => JsonUpload_HeartBeat.GetObject,
