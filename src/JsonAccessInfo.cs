@@ -18,7 +18,7 @@ namespace lorrevia.com.DTS.Json
         public static JsonAccessInfo GetObject(string inJsonString)
         {
             // Reading fails if a required member is missing from the text, such as
-            // StorageAccessType or StorageCredential.
+            // StorageAccessType.
             return Deserialize<JsonAccessInfo>(inJsonString);
         }
 
@@ -29,9 +29,7 @@ namespace lorrevia.com.DTS.Json
         /// <returns>JSON文字列</returns>
         public static string GetJsonString(JsonAccessInfo inJsonAccessInfo)
         {
-            // With a member marked IsRequired = true and EmitDefaultValue = false, serializing
-            // throws when that member holds its default. Here that means StorageCredential must
-            // not be null when this is written.
+            // StorageCredential is optional and not emitted when null, as for S3 access.
             return Serialize(inJsonAccessInfo);
         }
 
@@ -58,7 +56,7 @@ namespace lorrevia.com.DTS.Json
         /// <summary>
         /// ストレージにアクセス可能なユーザーの持つ認証情報
         /// </summary>
-        [DataMember(EmitDefaultValue = false, IsRequired = true)]
+        [DataMember(EmitDefaultValue = false, IsRequired = false)]
         public string StorageCredential { get; set; }
 
         #endregion

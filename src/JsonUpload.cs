@@ -30,9 +30,8 @@ namespace lorrevia.com.DTS.Json
         /// <returns>JSON文字列</returns>
         public static string GetJsonString(JsonUpload inJsonUpload)
         {
-            // HostID and HostName are required but not emitted when null. Serializing therefore
-            // throws when they are null, even for an upload whose own comment says they are null
-            // for the Web screen.
+            // HostID and HostName are optional and not emitted when null, as for an upload from
+            // the Web screen.
             return Serialize(inJsonUpload);
         }
 
@@ -66,12 +65,12 @@ namespace lorrevia.com.DTS.Json
         /// <summary>
         /// ホストID（ブリッジアプリが発行するホストに一意なGUID、Web画面の場合null
         /// </summary>
-        [DataMember(EmitDefaultValue = false, IsRequired = true)]
+        [DataMember(EmitDefaultValue = false, IsRequired = false)]
         public string HostID { get; set; }
         /// <summary>
         /// ホスト名（ブリッジアプリがデータ転送中のホスト名、Web画面の場合null）
         /// </summary>
-        [DataMember(EmitDefaultValue = false, IsRequired = true)]
+        [DataMember(EmitDefaultValue = false, IsRequired = false)]
         public string HostName { get; set; }
 
         /// <summary>

@@ -7,6 +7,7 @@ namespace lorrevia.com.DTS.Json
     /// Adds KeyFileString to the access information. The static members are hidden with new, so
     /// call them through this type's name to get this type back.
     /// </summary>
+    [DataContract]
     public class JsonUpload_AccessInfo : JsonAccessInfo
     {
         /// <summary>

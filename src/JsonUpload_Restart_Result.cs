@@ -28,8 +28,7 @@ namespace lorrevia.com.DTS.Json
         /// <returns>JSON文字列</returns>
         public static string GetJsonString(JsonUpload_Restart_Result inJsonUpload_Restart_Result)
         {
-            // KeyFileString and the base class's StorageCredential must both be non-null, or
-            // serializing throws.
+            // KeyFileString must be non-null, or serializing throws.
             return Serialize(inJsonUpload_Restart_Result);
         }
 

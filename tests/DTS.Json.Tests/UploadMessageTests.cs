@@ -62,8 +62,10 @@ public class UploadMessageTests
         Assert.Equal((UpperGuid, "cred", "ap-northeast-1"), (start.UploadID, start.StorageCredential, start.S3RegionSystemName));
 
         Assert.Null(JsonAccessInfo.GetObject(Quote("{'StorageAccessType':100,'StorageCredential':'c'}")).S3BucketName);
-        Assert.Throws<SerializationException>(() => JsonAccessInfo.GetObject(Quote("{'StorageAccessType':100}")));
+        Assert.Null(JsonAccessInfo.GetObject(new JsonAccessInfo { StorageAccessType = StorageAccessTypeCode.AmazonS3 }.GetJsonString()).StorageCredential);
+        Assert.Throws<SerializationException>(() => JsonAccessInfo.GetObject(Quote("{'StorageCredential':'c'}")));
         Assert.Throws<SerializationException>(() => JsonUpload_Restart_Result.GetObject(Quote("{" + access + "}")));
+        Assert.Throws<SerializationException>(() => JsonUpload_AccessInfo.GetObject(Quote("{" + access + "}")));
     }
 
     [Fact]
@@ -159,6 +161,8 @@ public class UploadMessageTests
         Assert.Null(read.UploadBeatTime_UTCDateTime);
         Assert.Null(read.DataRemoveOrderTime_UTCDateTime);
         Assert.Equal((5_000_000_000L, RemoveRequestCode.WaitExpire, "b"), (read.FileLength, read.RemoveRequest, read.S3BucketName));
+        read.HostID = read.HostName = null;
+        Assert.Null(JsonUpload.GetObject(read.GetJsonString()).HostName);
         Assert.Throws<SerializationException>(() => JsonUploads.GetObject(Quote("{'hasNext':false}")));
     }
 
