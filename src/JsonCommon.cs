@@ -307,7 +307,7 @@ namespace lorrevia.com.DTS.Json
 		{
 			// Range is 5 seconds to 2 hours (60 * 60 * 2 = 7200). An omitted value comes back as
 			// -1.
-			return doCheckInt(inUploadTimeout, "UploadTimeout", 5, (int)(60 * 60 * 2));
+			return doCheckInt(inUploadTimeout, "UploadTimeout", 5, 60 * 60 * 2);
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace lorrevia.com.DTS.Json
 		public static int CheckDownloadTimeout(int? inDownloadTimeout)
 		{
 			// Same bounds as the upload timeout: 5 to 7200 seconds, with -1 when omitted.
-			return doCheckInt(inDownloadTimeout, "DownloadTimeout", 5, (int)(60 * 60 * 2));
+			return doCheckInt(inDownloadTimeout, "DownloadTimeout", 5, 60 * 60 * 2);
 		}
 
 		/// <summary>
@@ -808,7 +808,7 @@ namespace lorrevia.com.DTS.Json
 			}
 
 			// As with the anonymous expiry, a time equal to now counts as past.
-			if (JsonBase.GetUTCDateTime((long)inDataRemoveOrderTime).DateTime <= UTCDateTime.NowDateTime.DateTime)
+			if (JsonBase.GetUTCDateTime(dataRemoveOrderTime).DateTime <= UTCDateTime.NowDateTime.DateTime)
 			{
 				throw new JsonCheckException("Invalid DataRemoveOrderTime(is past)");
 			}

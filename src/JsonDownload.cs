@@ -94,7 +94,7 @@ namespace lorrevia.com.DTS.Json
             {
                 // A missing beat time maps to a null UTCDateTime rather than being converted.
                 if (DownloadBeatTime == null) return null;
-                else return GetUTCDateTime((long)DownloadBeatTime);
+                else return GetUTCDateTime(DownloadBeatTime);
             }
             set
             {
@@ -111,7 +111,7 @@ namespace lorrevia.com.DTS.Json
             get
             {
                 if (DownloadTimeoutOccurredTime == null) return null;
-                else return GetUTCDateTime((long)DownloadTimeoutOccurredTime);
+                else return GetUTCDateTime(DownloadTimeoutOccurredTime);
             }
             set
             {
@@ -131,7 +131,7 @@ namespace lorrevia.com.DTS.Json
             get
             {
                 if (DownloadEndTime == null) return null;
-                else return GetUTCDateTime((long)DownloadEndTime);
+                else return GetUTCDateTime(DownloadEndTime);
             }
             set
             {
