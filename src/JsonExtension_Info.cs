@@ -64,39 +64,39 @@ namespace lorrevia.com.DTS.Json
     {
         public static JsonExtension_Update GetObject(String inJsonString)
         {
-            JsonExtension_Update aJsonExtensionInfo = Deserialize<JsonExtension_Update>(inJsonString);
+            JsonExtension_Update aJsonExtension_Update = Deserialize<JsonExtension_Update>(inJsonString);
 
             // The serializer accepts any number for an enum, so an undefined value is rejected
             // here before it is compared.
-            if (!Bridge.Common.EnumMethod.IsDefined_Number<ExtensionTypeCode>((int)aJsonExtensionInfo.ExtensionType))
+            if (!Bridge.Common.EnumMethod.IsDefined_Number<ExtensionTypeCode>((int)aJsonExtension_Update.ExtensionType))
             {
                 throw new JsonCheckException("Invalid ExtensionType");
             }
             // Custom must supply all seven values; a missing one fails with a message naming that
             // field.
-            if (aJsonExtensionInfo.ExtensionType == ExtensionTypeCode.Custom)
+            if (aJsonExtension_Update.ExtensionType == ExtensionTypeCode.Custom)
             {
                 // The first missing field found throws, so only one name is reported even if
                 // several are absent.
-                if (aJsonExtensionInfo.PricePerMonth == null) throw new JsonCheckException("PricePerMonth is Null");
-                if (aJsonExtensionInfo.MaximumUploadHostCount == null) throw new JsonCheckException("MaximumUploadHostCount is Null");
-                if (aJsonExtensionInfo.MaximumUploadCount == null) throw new JsonCheckException("MaximumUploadCount is Null");
-                if (aJsonExtensionInfo.MaximumUploadSizeGB == null) throw new JsonCheckException("MaximumUploadSizeGB is Null");
-                if (aJsonExtensionInfo.MaximumDownloadHostCount == null) throw new JsonCheckException("MaximumDownloadHostCount is Null");
-                if (aJsonExtensionInfo.MaximumDownloadCount == null) throw new JsonCheckException("MaximumDownloadCount is Null");
-                if (aJsonExtensionInfo.MaximumDownloadSizeGB == null) throw new JsonCheckException("MaximumDownloadSizeGB is Null");
+                if (aJsonExtension_Update.PricePerMonth == null) throw new JsonCheckException("PricePerMonth is Null");
+                if (aJsonExtension_Update.MaximumUploadHostCount == null) throw new JsonCheckException("MaximumUploadHostCount is Null");
+                if (aJsonExtension_Update.MaximumUploadCount == null) throw new JsonCheckException("MaximumUploadCount is Null");
+                if (aJsonExtension_Update.MaximumUploadSizeGB == null) throw new JsonCheckException("MaximumUploadSizeGB is Null");
+                if (aJsonExtension_Update.MaximumDownloadHostCount == null) throw new JsonCheckException("MaximumDownloadHostCount is Null");
+                if (aJsonExtension_Update.MaximumDownloadCount == null) throw new JsonCheckException("MaximumDownloadCount is Null");
+                if (aJsonExtension_Update.MaximumDownloadSizeGB == null) throw new JsonCheckException("MaximumDownloadSizeGB is Null");
             }
             else
             {
-                if (aJsonExtensionInfo.PricePerMonth != null) throw new JsonCheckException("PricePerMonth Not Null");
-                if (aJsonExtensionInfo.MaximumUploadHostCount != null) throw new JsonCheckException("MaximumUploadHostCount Not Null");
-                if (aJsonExtensionInfo.MaximumUploadCount != null) throw new JsonCheckException("MaximumUploadCount Not Null");
-                if (aJsonExtensionInfo.MaximumUploadSizeGB != null) throw new JsonCheckException("MaximumUploadSizeGB Not Null");
-                if (aJsonExtensionInfo.MaximumDownloadHostCount != null) throw new JsonCheckException("MaximumDownloadHostCount Not Null");
-                if (aJsonExtensionInfo.MaximumDownloadCount != null) throw new JsonCheckException("MaximumDownloadCount Not Null");
-                if (aJsonExtensionInfo.MaximumDownloadSizeGB != null) throw new JsonCheckException("MaximumDownloadSizeGB Not Null");
+                if (aJsonExtension_Update.PricePerMonth != null) throw new JsonCheckException("PricePerMonth Not Null");
+                if (aJsonExtension_Update.MaximumUploadHostCount != null) throw new JsonCheckException("MaximumUploadHostCount Not Null");
+                if (aJsonExtension_Update.MaximumUploadCount != null) throw new JsonCheckException("MaximumUploadCount Not Null");
+                if (aJsonExtension_Update.MaximumUploadSizeGB != null) throw new JsonCheckException("MaximumUploadSizeGB Not Null");
+                if (aJsonExtension_Update.MaximumDownloadHostCount != null) throw new JsonCheckException("MaximumDownloadHostCount Not Null");
+                if (aJsonExtension_Update.MaximumDownloadCount != null) throw new JsonCheckException("MaximumDownloadCount Not Null");
+                if (aJsonExtension_Update.MaximumDownloadSizeGB != null) throw new JsonCheckException("MaximumDownloadSizeGB Not Null");
             }
-            return aJsonExtensionInfo;
+            return aJsonExtension_Update;
         }
         public static String GetJsonString(JsonExtension_Update inJsonExtensionInfo)
         {
