@@ -6,7 +6,7 @@ using static DTS.Json.Tests.TestJson;
 namespace DTS.Json.Tests;
 
 /// <summary>
-/// Jobs 1 to 3: dataset registration and update requests, and the dataset records.
+/// Dataset registration and update requests, and the dataset records.
 /// </summary>
 public class DatasetMessageTests
 {

@@ -7,7 +7,7 @@ using static DTS.Json.Tests.TestJson;
 namespace DTS.Json.Tests;
 
 /// <summary>
-/// Jobs 12 to 17: the download requests, their replies, records and usage totals.
+/// The download requests, their replies, records and usage totals.
 /// </summary>
 public class DownloadMessageTests
 {

@@ -7,7 +7,7 @@ using static DTS.Json.Tests.TestJson;
 namespace DTS.Json.Tests;
 
 /// <summary>
-/// Jobs 18 and 19: plan extensions and linked users.
+/// Plan extensions and linked users.
 /// </summary>
 public class ExtensionAndLinkUserTests
 {

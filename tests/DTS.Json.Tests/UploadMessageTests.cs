@@ -7,7 +7,7 @@ using static DTS.Json.Tests.TestJson;
 namespace DTS.Json.Tests;
 
 /// <summary>
-/// Jobs 4 to 11: the upload requests, their replies, records and usage totals.
+/// The upload requests, their replies, records and usage totals.
 /// </summary>
 public class UploadMessageTests
 {
